@@ -1,0 +1,6 @@
+namespace VALNEVIK.ARLive.PaymentSummaries.API
+{
+    public interface IEmployeePaymentSummaryService
+    {
+    }
+}
