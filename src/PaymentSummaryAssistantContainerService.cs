@@ -82,10 +82,9 @@ namespace VALNEVIK.ARLive.PaymentSummaries
         protected override IPaymentSummaryAssistantContainerServiceResult MapBusinessEntityToResult(IPaymentSummaryAssistantContainer container, IScopedDictionary scopedDictionary, IExecutionContext executionContext)
         {
             var employeePaymentSummaryEntityFactory = new EmployeePaymentSummaryEntityFactory();
-            String forEntityName = employeePaymentSummaryEntityFactory.ForEntityName;
             // First throws when no summary entity was stored, so an empty container fails here
             // rather than returning a result.
-            EmployeePaymentSummaryEntity employeePaymentSummaryEntity = scopedDictionary.GetBusinessEntities<EmployeePaymentSummaryEntity>(forEntityName).First();
+            EmployeePaymentSummaryEntity employeePaymentSummaryEntity = scopedDictionary.GetBusinessEntities<EmployeePaymentSummaryEntity>(employeePaymentSummaryEntityFactory.ForEntityName).First();
 
             var result = ARLiveDynamicType<IPaymentSummaryAssistantContainerServiceResult>.NewInstance();
             // Only the session number is copied; the result's summaries and validation results are
